@@ -553,6 +553,7 @@ namespace LogViewPro
 			this.comboBoxFormat.Name = "comboBoxFormat";
 			this.comboBoxFormat.Size = new System.Drawing.Size(296, 21);
 			this.comboBoxFormat.TabIndex = 30;
+			this.comboBoxFormat.SelectedIndexChanged += new System.EventHandler(this.comboBoxFormat_SelectedIndexChanged);
 			// 
 			// label10
 			// 
