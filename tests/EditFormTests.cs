@@ -18,11 +18,13 @@ namespace LogViewPro.Tests
 		static Exception failure;
 		static List<Timer> timers = new List<Timer>();
 
+		// An empty site folder goes too, so that the start has to create it again.
 		[SetUp, TearDown]
 		public void RemoveSites()
 		{
-			if (Directory.Exists(Folder))
-				foreach (string file in Directory.GetFiles(Folder, "UnitTest*.lvs")) File.Delete(file);
+			if (!Directory.Exists(Folder)) return;
+			foreach (string file in Directory.GetFiles(Folder, "UnitTest*.lvs")) File.Delete(file);
+			if (Directory.GetFileSystemEntries(Folder).Length==0) Directory.Delete(Folder);
 		}
 
 		// Starts the program with args, as a user would; each step runs on a timer tick inside
@@ -92,6 +94,7 @@ namespace LogViewPro.Tests
 
 		static void Write(AnalyzerSettings settings, string file)
 		{
+			Directory.CreateDirectory(Folder);
 			using (FileStream fs = File.Create(Folder + file))
 				new XmlSerializer(typeof(AnalyzerSettings)).Serialize(fs, settings);
 		}
