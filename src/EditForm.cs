@@ -182,11 +182,17 @@ namespace LogViewPro
 			else
 			{
 				FileStream fs = new FileStream(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + @"\LogViewPro\" + Filename,FileMode.Open,FileAccess.Read);
-				XmlSerializer serializer = new XmlSerializer(typeof(LogViewLib.AnalyzerSettings));
-				// DTD processing is prohibited and no resolver is set, so reading a settings file
-				// never loads external entities.
-				settings = (LogViewLib.AnalyzerSettings) serializer.Deserialize(System.Xml.XmlReader.Create(fs, new System.Xml.XmlReaderSettings { DtdProcessing = System.Xml.DtdProcessing.Prohibit, XmlResolver = null }));
-				fs.Close();
+				try
+				{
+					XmlSerializer serializer = new XmlSerializer(typeof(LogViewLib.AnalyzerSettings));
+					// DTD processing is prohibited and no resolver is set, so reading a settings file
+					// never loads external entities.
+					settings = (LogViewLib.AnalyzerSettings) serializer.Deserialize(System.Xml.XmlReader.Create(fs, new System.Xml.XmlReaderSettings { DtdProcessing = System.Xml.DtdProcessing.Prohibit, XmlResolver = null }));
+				}
+				finally
+				{
+					fs.Close();
+				}
 				// A site that already has a database file keeps its name: the name box is
 				// disabled.
 				if (settings.DatabaseFile!=null && settings.DatabaseFile!=String.Empty) this.textName.Enabled = false;
@@ -316,9 +322,15 @@ namespace LogViewPro
 				// FileMode.Create overwrites an existing file of the same name. Any failure is
 				// caught and shown, and false keeps the dialog open.
 				FileStream fs = new FileStream(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + @"\LogViewPro\" + Filename,FileMode.Create,FileAccess.Write);
-				XmlSerializer serializer = new XmlSerializer(typeof(LogViewLib.AnalyzerSettings));
-				serializer.Serialize(fs,settings);
-				fs.Close();
+				try
+				{
+					XmlSerializer serializer = new XmlSerializer(typeof(LogViewLib.AnalyzerSettings));
+					serializer.Serialize(fs,settings);
+				}
+				finally
+				{
+					fs.Close();
+				}
 				return true;
 			}
 			catch (Exception ex)
