@@ -596,7 +596,7 @@ namespace LogViewPro
 			this.buttonSelectFolder.Size = new System.Drawing.Size(24, 20);
 			this.buttonSelectFolder.TabIndex = 32;
 			this.buttonSelectFolder.Text = "...";
-			this.buttonSelectFolder.Click += new System.EventHandler(this.button3_Click);
+			this.buttonSelectFolder.Click += new System.EventHandler(this.buttonSelectFolder_Click);
 			// 
 			// label2
 			// 
@@ -1149,7 +1149,7 @@ namespace LogViewPro
 			this.textIPField.Name = "textIPField";
 			this.textIPField.Size = new System.Drawing.Size(200, 20);
 			this.textIPField.TabIndex = 12;
-			this.textIPField.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
+			this.textIPField.TextChanged += new System.EventHandler(this.textIPField_TextChanged);
 			// 
 			// label20
 			// 
@@ -1193,7 +1193,7 @@ namespace LogViewPro
 		#endregion
 
 
-		private void button3_Click(object sender, System.EventArgs e)
+		private void buttonSelectFolder_Click(object sender, System.EventArgs e)
 		{
 			FolderBrowserDialog dlg = new FolderBrowserDialog();
 			dlg.ShowDialog(this);
@@ -1508,7 +1508,7 @@ namespace LogViewPro
 		
 		}
 
-		private void textBox1_TextChanged(object sender, System.EventArgs e)
+		private void textIPField_TextChanged(object sender, System.EventArgs e)
 		{
 		
 		}
