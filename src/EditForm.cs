@@ -1211,15 +1211,15 @@ namespace LogViewPro
 			float relative = (float) this.listViewFlags.Width / 352;
 			foreach(ColumnHeader header in this.listViewFlags.Columns)
 			{
-				header.Width = (int)Math.Round((double)(header.Width*relative));
+				header.Width = (int)Math.Round(header.Width*relative);
 			}
 			foreach(ColumnHeader header in this.listViewIDs.Columns)
 			{
-				header.Width = (int)Math.Round((double)(header.Width*relative));
+				header.Width = (int)Math.Round(header.Width*relative);
 			}
 			foreach(ColumnHeader header in this.listViewCheckpoints.Columns)
 			{
-				header.Width = (int)Math.Round((double)(header.Width*relative));
+				header.Width = (int)Math.Round(header.Width*relative);
 			}
 
 			this.LoadForm();
